@@ -39,9 +39,9 @@ namespace Types
         //
         //  Add format
         //
-        public int Add(byte value)
+        public int Add(byte val)
         {
-            return (List.Add(value));
+            return (List.Add(val));
         }
         //
         //  Add byte as pattern 

@@ -263,7 +263,7 @@ namespace WinConf_S
 			int i;
 
 			this.Text = "Записная книжка группы №"   + (GrNum + 10).ToString() + 
-				" (" + atsList.currentATSData.fileOfNames.GetName(Types.FilesOfNames.Group,GrNum) + ")";
+				" (" + atsList.currentATSData.fileOfNames.GetName(FilesOfNames.Group,GrNum) + ")";
 
 			this.listView1.Items.Clear();
 			string[] ListStr = {"","","",""};
@@ -280,7 +280,7 @@ namespace WinConf_S
 			{
 				long_bool = false;
 				ListStr[0] = "0" + Convert.ToString(i+70);
-				ListStr[3] = atsList.currentATSData.fileOfNames.GetName(Types.FilesOfNames.GroupExtNum,GrNum*20 + i);
+				ListStr[3] = atsList.currentATSData.fileOfNames.GetName(FilesOfNames.GroupExtNum,GrNum*20 + i);
 
 				if (isOldConfigFile)
 				{
@@ -345,7 +345,7 @@ namespace WinConf_S
 			{
 				long_bool = false;
 				ListStr[0] = "0" + Convert.ToString(i+70);
-				ListStr[3] = atsList.currentATSData.fileOfNames.GetName(Types.FilesOfNames.GlobalExtNum, i);
+				ListStr[3] = atsList.currentATSData.fileOfNames.GetName(FilesOfNames.GlobalExtNum, i);
 
 				if (isOldConfigFile)
 				{

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.IO;
-using WinConf_S.com.veltevo;
 using System.Collections;
 using System.Windows.Forms;
 using System.Text;

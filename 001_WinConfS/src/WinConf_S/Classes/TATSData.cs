@@ -1747,7 +1747,7 @@ namespace WinConf_S
 			{
 				string sTime;
 
-				if (dnTime == DayNightTime.dayTime)
+				if (dnTime == DayNightTime.day)
 				{					
 					sTime = dayTime.Hour.ToString();
 					if (sTime.Length == 1)

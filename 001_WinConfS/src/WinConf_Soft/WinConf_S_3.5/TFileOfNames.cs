@@ -5,18 +5,6 @@ using System.Windows.Forms;
 
 namespace WinConf_S
     {
-        public enum FilesOfNames   // Перечисление типа файла, для которого задается название
-            {
-            GGS,
-            Df,
-            Group,
-            DirectionsTable,
-            GlobalExtNum,
-            GroupExtNum,
-            AL,
-            SL
-            };
-
 
     public class TFileOfNames
     {
