@@ -4,17 +4,18 @@
 set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+gcc -shared -fPIC -o stubs/serial/ptyline.so stubs/serial/ptyline.c -ldl
 case "$1" in
   test)
     dotnet build WinConf_S.sln
-    gcc -shared -fPIC -o stubs/serial/ptyline.so stubs/serial/ptyline.c
     LD_PRELOAD="$PWD/stubs/serial/ptyline.so" xvfb-run -a dotnet test WinConf_S.sln --no-build
     ;;
   start)
     dotnet build WinConf_S.sln
     mkdir -p run
-    stubs/ats.sh run &
-    sleep 2
+    stubs/ats.sh run & ats=$!
+    trap 'kill $ats 2>/dev/null; pkill -f "link=/dev/ttyS_ATS" 2>/dev/null' EXIT
+    sleep 3
     cd run
     LD_PRELOAD="$PWD/../stubs/serial/ptyline.so" mono ../001_WinConfS/bin/Debug/net48/WinConf_S.exe
     ;;
