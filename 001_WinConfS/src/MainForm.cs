@@ -38,6 +38,7 @@ namespace WinConf_S
 		public System.Windows.Forms.Label statusLabel;
 		private System.Windows.Forms.Splitter splitter1;
 		private System.Windows.Forms.Timer clockTimer;
+		private TTableChoiceForm tableChoiceForm;	// одно окно на все режимы: таблицы образа хранят ссылку на него
 
 		public MainForm()
 		{
@@ -223,12 +224,13 @@ namespace WinConf_S
 		/// <summary>
 		/// Открытие окна выбора таблиц в одном из режимов: "Чтение АТС", "Запись данных в АТС", "Запись файла.", "Чтение файла."
 		/// </summary>
-		private void ShowTableChoiceForm(string mode)
+		public void ShowTableChoiceForm(string mode)
 		{
-			TTableChoiceForm frm = new TTableChoiceForm();
-			frm.atsList = atsList;
-			frm.Text = mode;
-			frm.ShowDialog(this);
+			if (tableChoiceForm == null)
+				tableChoiceForm = new TTableChoiceForm();
+			tableChoiceForm.atsList = atsList;
+			tableChoiceForm.Text = mode;
+			tableChoiceForm.ShowDialog(this);
 		}
 
 		public void ReadATS()

@@ -20,6 +20,10 @@ namespace WinConf_S.Tests
 		public static readonly List<string> Messages = new List<string>();
 		public static DialogResult Answer = DialogResult.OK;
 		private static System.Threading.Timer watcher;
+		private readonly System.Windows.Forms.Timer dialogTimer = new System.Windows.Forms.Timer();
+		private readonly List<KeyValuePair<Type, Action<Form>>> onShown = new List<KeyValuePair<Type, Action<Form>>>();
+		private readonly HashSet<Form> handled = new HashSet<Form>();
+		private readonly Stopwatch testTime = Stopwatch.StartNew();
 		protected readonly string dir;
 		private readonly string oldDir;
 
@@ -33,6 +37,40 @@ namespace WinConf_S.Tests
 			Answer = DialogResult.OK;
 			if (watcher == null)
 				watcher = new System.Threading.Timer(AnswerMessageBoxes, null, 100, 100);
+			dialogTimer.Interval = 100;
+			dialogTimer.Tick += DialogTimerTick;
+			dialogTimer.Start();
+		}
+
+		/// <summary>Runs the action once on the next shown form of type T (a modal dialog included).</summary>
+		protected void OnShown<T>(Action<T> action) where T : Form
+		{
+			onShown.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => action((T)f)));
+		}
+
+		private void DialogTimerTick(object sender, EventArgs e)
+		{
+			foreach (Form f in OpenForms())
+			{
+				if (!f.Visible || handled.Contains(f)) continue;
+				int i = onShown.FindIndex(p => p.Key.IsInstanceOfType(f));
+				if (i < 0) continue;
+				Action<Form> action = onShown[i].Value;
+				onShown.RemoveAt(i);
+				handled.Add(f);
+				f.VisibleChanged += (s, a) => handled.Remove(f);
+				action(f);
+			}
+			if (testTime.ElapsedMilliseconds > 120000)		// a test that hangs in a dialog ends
+				foreach (Form f in OpenForms())
+					if (f.Modal) f.Close();
+		}
+
+		private static Form[] OpenForms()
+		{
+			Form[] forms = new Form[Application.OpenForms.Count];
+			((System.Collections.ICollection)Application.OpenForms).CopyTo(forms, 0);
+			return forms;
 		}
 
 		/// <summary>A config so that TOptions shows no first-start message.</summary>
@@ -47,8 +85,7 @@ namespace WinConf_S.Tests
 			Form[] forms;
 			try
 			{
-				forms = new Form[Application.OpenForms.Count];
-				((System.Collections.ICollection)Application.OpenForms).CopyTo(forms, 0);
+				forms = OpenForms();
 			}
 			catch (Exception) { return; }
 			foreach (Form f in forms)
@@ -74,7 +111,7 @@ namespace WinConf_S.Tests
 			Stopwatch sw = Stopwatch.StartNew();
 			while (!condition())
 			{
-				Assert.True(sw.ElapsedMilliseconds < timeoutMs, "timeout");
+				Assert.True(sw.ElapsedMilliseconds < timeoutMs, "timeout; messages: " + string.Join(" | ", Messages));
 				Application.DoEvents();
 				Thread.Sleep(20);
 			}
@@ -93,6 +130,7 @@ namespace WinConf_S.Tests
 
 		public virtual void Dispose()
 		{
+			dialogTimer.Dispose();
 			Directory.SetCurrentDirectory(oldDir);
 			try { Directory.Delete(dir, true); } catch (Exception) { }
 		}
@@ -103,17 +141,24 @@ namespace WinConf_S.Tests
 	/// </summary>
 	public class ExchangeTestBase : TestBase
 	{
-		protected string Port;
+		protected string Port, AtsEnd;
 		protected ATS.TATSStandIn Exchange;
 		private Process socat;
 
-		public ExchangeTestBase()
+		public ExchangeTestBase() : this(true)
+		{
+		}
+
+		/// <param name="withExchange">false: nothing answers on the line</param>
+		protected ExchangeTestBase(bool withExchange)
 		{
 			Port = Path.Combine(dir, "pc");
 			string atsEnd = Path.Combine(dir, "ats");
 			socat = Process.Start(new ProcessStartInfo("socat",
 				"pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + atsEnd) { UseShellExecute = false });
 			PumpUntil(() => File.Exists(Port) && File.Exists(atsEnd), 5000);
+			AtsEnd = atsEnd;
+			if (!withExchange) return;
 			Exchange = new ATS.TATSStandIn(atsEnd);
 			Thread t = new Thread(() => { try { Exchange.Run(); } catch (Exception) { } });
 			t.IsBackground = true;
@@ -129,6 +174,22 @@ namespace WinConf_S.Tests
 			mainForm.atsList.options.nComm = Port;
 			mainForm.Show();
 			return mainForm;
+		}
+
+		/// <summary>The main window's table dialog in the given mode, OK pressed once it shows.</summary>
+		protected void RunTableChoice(MainForm mainForm, string mode)
+		{
+			OnShown<TTableChoiceForm>(f => Click(f, "okButton"));
+			mainForm.ShowTableChoiceForm(mode);
+		}
+
+		/// <summary>Reads the exchange as the main window's "Чтение АТС" does.</summary>
+		protected TATSData ReadExchange(MainForm mainForm)
+		{
+			mainForm.atsList.currentATSData = null;
+			RunTableChoice(mainForm, "Чтение АТС");
+			Assert.NotNull(mainForm.atsList.currentATSData);
+			return mainForm.atsList.currentATSData;
 		}
 
 		public override void Dispose()
