@@ -36,6 +36,7 @@ namespace WinConf_S
 		private System.Windows.Forms.MenuItem aboutMenuItem;
 		public System.Windows.Forms.TreeView imageTreeView;
 		public System.Windows.Forms.Label statusLabel;
+		public System.Windows.Forms.ListView imageListView;
 		private System.Windows.Forms.Splitter splitter1;
 		private System.Windows.Forms.Timer clockTimer;
 		private TTableChoiceForm tableChoiceForm;	// одно окно на все режимы: таблицы образа хранят ссылку на него
@@ -89,6 +90,7 @@ namespace WinConf_S
 			this.aboutMenuItem = new System.Windows.Forms.MenuItem();
 			this.imageTreeView = new System.Windows.Forms.TreeView();
 			this.statusLabel = new System.Windows.Forms.Label();
+			this.imageListView = new System.Windows.Forms.ListView();
 			this.splitter1 = new System.Windows.Forms.Splitter();
 			this.clockTimer = new System.Windows.Forms.Timer(this.components);
 			this.SuspendLayout();
@@ -163,6 +165,8 @@ namespace WinConf_S
 			this.imageTreeView.Name = "imageTreeView";
 			this.imageTreeView.Size = new System.Drawing.Size(300, 400);
 			this.imageTreeView.TabIndex = 0;
+			this.imageTreeView.HideSelection = false;
+			this.imageTreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.imageTreeView_AfterSelect);
 			this.imageTreeView.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.imageTreeView_NodeMouseDoubleClick);
 			// 
 			// splitter1
@@ -172,9 +176,21 @@ namespace WinConf_S
 			this.splitter1.Size = new System.Drawing.Size(3, 400);
 			this.splitter1.TabIndex = 1;
 			// 
+			// imageListView
+			// 
+			this.imageListView.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.imageListView.FullRowSelect = true;
+			this.imageListView.HideSelection = false;
+			this.imageListView.MultiSelect = false;
+			this.imageListView.Name = "imageListView";
+			this.imageListView.TabIndex = 3;
+			this.imageListView.View = System.Windows.Forms.View.Details;
+			this.imageListView.DoubleClick += new System.EventHandler(this.imageListView_DoubleClick);
+			// 
 			// statusLabel
 			// 
-			this.statusLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.statusLabel.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.statusLabel.Size = new System.Drawing.Size(397, 130);
 			this.statusLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
 			this.statusLabel.Name = "statusLabel";
 			this.statusLabel.Padding = new System.Windows.Forms.Padding(8);
@@ -189,6 +205,7 @@ namespace WinConf_S
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(700, 400);
+			this.Controls.Add(this.imageListView);
 			this.Controls.Add(this.statusLabel);
 			this.Controls.Add(this.splitter1);
 			this.Controls.Add(this.imageTreeView);
@@ -351,15 +368,32 @@ namespace WinConf_S
 			OpenNode(e.Node);
 		}
 
+		private void imageTreeView_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
+		{
+			userInterface.RefreshListView(e.Node);
+		}
+
+		private void imageListView_DoubleClick(object sender, System.EventArgs e)
+		{
+			if (imageListView.SelectedItems.Count > 0)
+				OpenNode((TreeNode)imageListView.SelectedItems[0].Tag);
+		}
+
+		/// <summary>
+		/// Окна АЛ и групп пишут новое имя в выделенную строку списка LV
+		/// </summary>
 		public void OpenNode(TreeNode node)
 		{
 			if (!(node.Tag is int)) return;
 			int num = (int)node.Tag;
+			imageTreeView.SelectedNode = node;
+			userInterface.RefreshListView(node);
 			if (node.Name == "AL")
 			{
 				TALForm frm = new TALForm();
 				frm.atsList = atsList;
 				frm.alNum = num;
+				frm.LV = imageListView;
 				ShowEditor(frm);
 			}
 			if (node.Name == "Group")
@@ -367,6 +401,7 @@ namespace WinConf_S
 				TGroupForm frm = new TGroupForm();
 				frm.atsList = atsList;
 				frm.groupNum = num;
+				frm.LV = imageListView;
 				ShowEditor(frm);
 			}
 			if (node.Name == "GroupExtNum")

@@ -30,6 +30,7 @@ namespace WinConf_S
 
 			tree.BeginUpdate();
 			tree.Nodes.Clear();
+			mainForm.imageListView.Clear();
 			if (!present)
 			{
 				tree.Nodes.Add("Образ АТС не загружен");
@@ -65,6 +66,43 @@ namespace WinConf_S
 		{
 			TreeNode node = parent.Nodes.Add(kind, (name == null || name == "") ? text : text + " (" + name + ")");
 			node.Tag = num;
+		}
+
+		/// <summary>
+		/// Список узлов раздела выбранного узла: АЛ (номер, программный номер, тип, имя) или группы (номер, имя)
+		/// </summary>
+		public void RefreshListView(TreeNode node)
+		{
+			ListView list = mainForm.imageListView;
+			TATSData data = mainForm.atsList.currentATSData;
+			TreeNode section = (node.Tag is int) ? node.Parent : node;
+			list.BeginUpdate();
+			list.Clear();
+			if (data != null && section != null && section.Nodes.Count > 0 && section.Nodes[0].Name != "GroupExtNum")
+			{
+				bool al = (section.Nodes[0].Name == "AL");
+				list.Columns.Add(al ? "АЛ" : "Группа", 80);
+				if (al)
+				{
+					list.Columns.Add("Программный номер", 120);
+					list.Columns.Add("Тип", 60);
+				}
+				list.Columns.Add("Имя", 150);
+				foreach (TreeNode n in section.Nodes)
+				{
+					int num = (int)n.Tag;
+					ListViewItem item;
+					if (al)
+						item = new ListViewItem(new string[] { (num + 200).ToString(), data.atsConfig.GetPrgNumByAppNum(num + 200),
+							num + 200 >= 240 ? "СТА" : "АЛ", data.fileOfNames.GetName(FilesOfNames.AL, num) });
+					else
+						item = new ListViewItem(new string[] { (num + 10).ToString(), data.fileOfNames.GetName(FilesOfNames.Group, num) });
+					item.Tag = n;
+					item.Selected = (n == node);
+					list.Items.Add(item);
+				}
+			}
+			list.EndUpdate();
 		}
 
 		/// <summary>

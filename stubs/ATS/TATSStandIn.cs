@@ -18,6 +18,10 @@ namespace ATS
 		public ushort plantNumber = 1234;
 		public byte maxDf = 2, directionsTables = 48, maxGGS = 2, maxSTA = 2;
 
+		// Заводские временные установки (слова по 0,125 с), те же, что пишет программа при сбросе
+		public static readonly ushort[] FACTORY_TIMES = { 160, 40, 160, 40, 160, 480, 40, 160, 8, 16, 320, 240, 240,
+			240, 80, 480, 480, 24000, 40, 9600, 48, 32, 480, 8, 240, 24 };
+
 		// Таблицы по ключу: код команды чтения (и второй байт при бите 6)
 		public Dictionary<int, byte[]> tables = new Dictionary<int, byte[]>();
 		private uint clockBase;						// секунды с 1.1.1980 на момент clockSetAt
@@ -63,13 +67,20 @@ namespace ATS
 				case 0x5C: len = 2; break;					// ГГС
 				case 0x60: len = 120; break;				// клавиши СТА
 				case 0x0A: len = 5; break;					// общесистемные
-				case 0x09: len = 52; break;					// временные установки
+				case 0x09: return Words(FACTORY_TIMES, w => w);	// временные установки
 				case 0x40:
 					len = ((key & 0xFF) == 0x00 || (key & 0xFF) == 0x02) ? AL_QUANTITY : 0;	// переадресации, flash
 					break;
 				default: len = 0; break;					// записные книжки, списки, программные номера
 			}
 			return new byte[len];
+		}
+
+		private static byte[] Words(ushort[] words, Func<ushort, ushort> f)
+		{
+			byte[] arr = new byte[words.Length * 2];
+			for (int i = 0; i < words.Length; i++) { ushort w = f(words[i]); arr[2 * i] = (byte)w; arr[2 * i + 1] = (byte)(w >> 8); }
+			return arr;
 		}
 
 		private byte[] Status()
@@ -108,12 +119,8 @@ namespace ATS
 			if (cmd == 0x01) return Status();
 			if (cmd == 0x40 && sub == 0x09) return Masked(new byte[] { 0x01, 0xFF, 0xFF, 0xFF, 0x00 });
 			if (cmd == 0x40 && sub == 0x03) return Masked(new byte[] { 0xE8, 0x03, 25, 0, 0, 0 });
-			if (cmd == 0x08)
-			{
-				byte[] def = new byte[52];
-				for (int i = 0; i < def.Length; i += 2) { def[i] = 4; def[i + 1] = 0x10; }	// шаг 1 с
-				return Masked(def);
-			}
+			if (cmd == 0x08)		// умолчания: шаг (по 0,25 с) и положение заводского значения, не более 10 шагов
+				return Masked(Words(FACTORY_TIMES, w => { int step = (w + 19) / 20; return (ushort)((w / (2 * step)) << 12 | step); }));
 			byte[] t;
 			return Masked(tables.TryGetValue(Key(cmd, sub), out t) ? t : Factory(Key(cmd, sub)));
 		}
