@@ -96,7 +96,8 @@ namespace WinConf_S.Tests
 				FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 				lock (Messages) Messages.Add((string)text.GetValue(f));
 				DialogResult answer = Answer;
-				f.BeginInvoke(new MethodInvoker(delegate { f.DialogResult = answer; }));
+				try { f.BeginInvoke(new MethodInvoker(delegate { f.DialogResult = answer; })); }
+				catch (InvalidOperationException) { }	// closed meanwhile
 			}
 		}
 

@@ -16,7 +16,7 @@ namespace SmoothProgressBar
 
 		public TSmoothProgressBar()
 		{
-			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
 		}
 
 		public int Minimum
@@ -32,7 +32,7 @@ namespace SmoothProgressBar
 		}
 
 		/// <summary>
-		/// Текущее значение, ограничено Minimum и Maximum
+		/// Текущее значение, ограничено Minimum и Maximum; задается и из потока чтения/записи АТС
 		/// </summary>
 		public int Value
 		{
@@ -40,7 +40,10 @@ namespace SmoothProgressBar
 			set
 			{
 				val = Math.Max(minimum, Math.Min(maximum, value));
-				Invalidate();
+				if (IsHandleCreated && InvokeRequired)
+					BeginInvoke(new MethodInvoker(Invalidate));
+				else
+					Invalidate();
 			}
 		}
 

@@ -325,6 +325,7 @@ namespace WinConf_S
 
             System.IO.StreamWriter file;
             int i;
+            String startCurDir = System.IO.Directory.GetCurrentDirectory();     // Запоминаем начальную текущую директорию
 
             // Попытка перехода в поддиректорию names
             // если такая есть, файл записывается туда
@@ -383,6 +384,7 @@ namespace WinConf_S
             finally
             {
                 if (file != null) ((IDisposable)file).Dispose();
+                System.IO.Directory.SetCurrentDirectory(startCurDir);
             }
 
         }
