@@ -50,16 +50,20 @@ namespace WinConf_S.Tests
 
 		private void DialogTimerTick(object sender, EventArgs e)
 		{
-			foreach (Form f in OpenForms())
+			Form[] open = OpenForms();
+			if (Array.Exists(open, f => f != null && f.GetType().Name == "MessageBoxForm"))
+				return;		// the dialog is still busy with a message
+			foreach (Form f in open)
 			{
-				if (!f.Visible || handled.Contains(f)) continue;
+				if (f == null || !f.Visible || handled.Contains(f)) continue;
 				int i = onShown.FindIndex(p => p.Key.IsInstanceOfType(f));
 				if (i < 0) continue;
 				Action<Form> action = onShown[i].Value;
 				onShown.RemoveAt(i);
 				handled.Add(f);
 				f.VisibleChanged += (s, a) => handled.Remove(f);
-				action(f);
+				try { action(f); }
+				catch (Exception ex) { lock (Messages) Messages.Add("test action failed: " + ex); }
 			}
 			if (testTime.ElapsedMilliseconds > 120000)		// a test that hangs in a dialog ends
 				foreach (Form f in OpenForms())

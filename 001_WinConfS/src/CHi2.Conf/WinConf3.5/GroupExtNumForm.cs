@@ -667,6 +667,8 @@ namespace WinConf_S
 
 		private void okButton_Click(object sender, System.EventArgs e)
 		{
+			for (int n = 0; n < 20; n++)
+				atsList.currentATSData.fileOfNames.SetName(FilesOfNames.GroupExtNum, listView1.Items[n].SubItems[3].Text, GrNum*20 + n);
 			if(Convert.ToInt32(atsList.currentATSData.status.prgVer.Split(',')[0],10) > 30 ||
 				(Convert.ToInt32(atsList.currentATSData.status.prgVer.Split(',')[0],10) == 30 &&
 				Convert.ToInt32(atsList.currentATSData.status.prgVer.Split(',')[1],10) >= 8))
