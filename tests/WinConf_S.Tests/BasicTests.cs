@@ -67,7 +67,7 @@ namespace WinConf_S.Tests
 			Assert.Equal("2001; 2002; ", a.GetStrRange());
 			Assert.Null(new TPortList().GetStrArrRange());
 			a.Truncate(0);
-			Assert.Equal(1, a.Count);
+			Assert.Single(a);
 			Assert.Throws<Exception>(() => a[5]);
 		}
 
