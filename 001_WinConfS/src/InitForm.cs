@@ -34,6 +34,7 @@ namespace WinConf_S
 			this.State.Name = "State";
 			this.State.Size = new System.Drawing.Size(344, 20);
 			this.State.TabIndex = 0;
+			this.State.TextChanged += new System.EventHandler(this.State_TextChanged);
 			// 
 			// Bar
 			// 
@@ -66,6 +67,14 @@ namespace WinConf_S
 			this.ResumeLayout(false);
 		}
 		#endregion
+
+		/// <summary>
+		/// Сброс идет в потоке окна: шаг показывается сразу
+		/// </summary>
+		private void State_TextChanged(object sender, System.EventArgs e)
+		{
+			State.Refresh();
+		}
 
 		private void cancelButton_Click(object sender, System.EventArgs e)
 		{

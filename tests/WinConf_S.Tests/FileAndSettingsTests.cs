@@ -127,8 +127,7 @@ namespace WinConf_S.Tests
 		public void ProgramSettingsAreSavedAndReadAtTheNextStart()
 		{
 			string machinePort = "/dev/ttyS_WinConfTest";
-			File.Delete(machinePort);
-			Process.Start("ln", "-s " + Port + " " + machinePort).WaitForExit();
+			Process.Start("sh", "-c \"ln -sfn " + Port + " " + machinePort + " || sudo -n ln -sfn " + Port + " " + machinePort + "\"").WaitForExit();
 			try
 			{
 				mainForm = NewMainForm();
@@ -149,7 +148,7 @@ namespace WinConf_S.Tests
 			}
 			finally
 			{
-				File.Delete(machinePort);
+				Process.Start("sh", "-c \"rm -f " + machinePort + " || sudo -n rm -f " + machinePort + "\"").WaitForExit();
 			}
 			string cfg = Path.Combine(dir, "cfg", "WinConf500.cfg");
 			Assert.Contains("Comm=" + machinePort, File.ReadAllLines(cfg));
