@@ -386,8 +386,7 @@ namespace WinConf_S
 		{
 			if (!(node.Tag is int)) return;
 			int num = (int)node.Tag;
-			imageTreeView.SelectedNode = node;
-			userInterface.RefreshListView(node);
+			imageTreeView.SelectedNode = node;		// AfterSelect fills the list LV
 			if (node.Name == "AL")
 			{
 				TALForm frm = new TALForm();

@@ -122,8 +122,7 @@ namespace WinConf_S.Tests
 		[Fact]
 		public void AllSysTimesRoundTripAndTheFormRejectsABadHour()
 		{
-			WriteConfig("Comm=COM1", "CommSpeed=19200", "ForcedSerial=False", "AUTOSTART=NO",
-				"Files=" + dir + "/ATSFiles/", "ForceSetTime=False", "TypeSTA240=5", "TypeSTA242=5");
+			WriteFullConfig();
 			TATSList atsList = new TATSList(null);
 			atsList.currentATSData = new TATSData();
 			atsList.currentATSData.status = new TATSData.TStatus();

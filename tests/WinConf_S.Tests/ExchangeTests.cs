@@ -98,8 +98,7 @@ namespace WinConf_S.Tests
 		[Fact]
 		public void ReadingWithNothingAnsweringFails()
 		{
-			WriteConfig("Comm=COM1", "CommSpeed=19200", "ForcedSerial=False", "AUTOSTART=NO",
-				"Files=" + dir + "/ATSFiles/", "ForceSetTime=False", "TypeSTA240=5", "TypeSTA242=5");
+			WriteFullConfig();
 			TATSList atsList = new TATSList(null);
 			atsList.options.nComm = Port;
 			atsList.tableChoiceForm = new TTableChoiceForm();

@@ -77,7 +77,13 @@ namespace WinConf_S.Tests
 			return forms;
 		}
 
-		/// <summary>A config so that TOptions shows no first-start message.</summary>
+		/// <summary>A whole config, as TOptions writes it, so that it shows no first-start message.</summary>
+		protected void WriteFullConfig(string autoStart = "NO")
+		{
+			WriteConfig("Comm=COM1", "CommSpeed=19200", "ForcedSerial=False", "AUTOSTART=" + autoStart,
+				"Files=" + dir + "/ATSFiles/", "ForceSetTime=False", "TypeSTA240=5", "TypeSTA242=5");
+		}
+
 		protected void WriteConfig(params string[] lines)
 		{
 			Directory.CreateDirectory(Path.Combine(dir, "cfg"));
@@ -173,8 +179,7 @@ namespace WinConf_S.Tests
 		/// <summary>The main window as the program makes it, its port pointed at the stand-in.</summary>
 		protected MainForm NewMainForm()
 		{
-			WriteConfig("Comm=COM1", "CommSpeed=19200", "ForcedSerial=False", "AUTOSTART=NO",
-				"Files=" + dir + "/ATSFiles/", "ForceSetTime=False", "TypeSTA240=5", "TypeSTA242=5");
+			WriteFullConfig();
 			MainForm mainForm = new MainForm();
 			mainForm.atsList.options.nComm = Port;
 			mainForm.Show();
