@@ -78,7 +78,7 @@ namespace WinConf_S
 			TreeNode section = (node.Tag is int) ? node.Parent : node;
 			list.BeginUpdate();
 			list.Clear();
-			if (data != null && section != null && section.Nodes.Count > 0 && section.Nodes[0].Name != "GroupExtNum")
+			if (data != null && section != null && section.Nodes.Count > 0 && section.Nodes[0].Tag is int && section.Nodes[0].Name != "GroupExtNum")
 			{
 				bool al = (section.Nodes[0].Name == "AL");
 				list.Columns.Add(al ? "АЛ" : "Группа", 80);

@@ -38,6 +38,22 @@ namespace WinConf_S.Tests
 			Assert.Equal(0x31C3, TOtherFunc.GetCRC16(data, data.Length));
 			Assert.Equal(0, TOtherFunc.GetCRC16(data, 0));
 		}
+
+		[Fact]
+		public void StatusWithALongNameAndNoStaCountDecodes()
+		{
+			byte[] arr = new byte[28];		// name, 0, intercoms, directions, GGS: no STA count
+			arr[6] = 0x08; arr[7] = 0x03; arr[13] = 2;
+			System.Text.Encoding.ASCII.GetBytes("ATS-2000").CopyTo(arr, 16);
+			arr[25] = 2; arr[26] = 48; arr[27] = 2;
+			TATSData.TStatus status = new TATSData.TStatus();
+			status.statusArr.AddRange(arr);
+			status.DeshiferATSArr(true);
+			Assert.Equal("ATS-2000", status.stName);
+			Assert.Equal("30,8", status.prgVer);
+			Assert.Equal(2, status.maxGGS);
+			Assert.Equal(0, status.maxSTA);
+		}
 	}
 
 	public class ListTests
@@ -50,8 +66,9 @@ namespace WinConf_S.Tests
 		[Fact]
 		public void PortListComparesFindsAndClones()
 		{
-			TPortList a = new TPortList(), b = new TPortList();
+			TPortList a = new TPortList(), b = new TPortList(), none = null;
 			Assert.True(a == b);
+			Assert.True(none == null && a != null && !(a == null) && !(none != null));
 			a.Add(Port("2001", 1)); a.Add(Port("2002", 2, Types.PortType.SL));
 			b.Add(Port("2001", 1)); b.Add(Port("2002", 3));
 			Assert.True(a != b);

@@ -73,7 +73,9 @@ namespace WinConf_S.Tests
 			read.atsConfig.SetPrgNumForAppNum(202, "102");
 			string file = Path.Combine(dir, "ATSFiles", "office.ats");
 			SaveImage(file, "Офис, этаж 2");
+			SaveImage(file, "Офис, этаж 2");
 			Assert.True(MessageShown("Файл записан успешно"));
+			Assert.True(File.Exists(Path.Combine(dir, "ATSFiles", "office.bak")) && !File.Exists(Path.Combine(dir, "office.bak")));
 			List<byte[]> saved = Tables(read);
 
 			TATSData opened = OpenImage(file);

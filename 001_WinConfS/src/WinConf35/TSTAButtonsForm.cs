@@ -601,7 +601,7 @@ namespace WinConf_S {
 			{
 				for(int i=0; i<4; i++)
 				{
-					String btnName = "staButton"+j.ToString()+ "," + i.ToString() ;
+					String btnName = "staButton"+(j*4+i).ToString() ;
 					String btnStr = GetButtonText(panel_, btnName);
 					String result = CheckData(btnStr);
 					if(result != null) 

@@ -291,14 +291,14 @@ namespace WinConf_S
                 return;                    
             }
 
-            if (atsList.currentATSData.df.PortIsBusy(ggs0PortComboBox.Text))
+            if (atsList.currentATSData.df != null && atsList.currentATSData.df.PortIsBusy(ggs0PortComboBox.Text))
             {
                 MessageBox.Show("Порт приписки одного из ГГС совпадает с одним из портов приписки домофонов.", "",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
-            if (atsList.currentATSData.df.PortIsBusy(ggs1PortComboBox.Text))
+            if (atsList.currentATSData.df != null && atsList.currentATSData.df.PortIsBusy(ggs1PortComboBox.Text))
             {
                 MessageBox.Show("Порт приписки одного из ГГС совпадает с одним из портов приписки домофонов.", "",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -350,7 +350,7 @@ namespace WinConf_S
                     ggs1PortComboBox.Items.Add(i.ToString());
                 }
             }
-            if (atsList.currentATSData.df.PortIsBusy(atsList.currentATSData.ggs.userStructArr[0].linkPort))
+            if (atsList.currentATSData.df != null && atsList.currentATSData.df.PortIsBusy(atsList.currentATSData.ggs.userStructArr[0].linkPort))
             {
                 MessageBox.Show("Порт приписки одного из домофонов совпадает с одним из портов приписки ГГС.", "",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -369,7 +369,7 @@ namespace WinConf_S
                     ggs0PortComboBox.SelectedIndex = 2;
                     break;
             }
-            if (atsList.currentATSData.df.PortIsBusy(atsList.currentATSData.ggs.userStructArr[1].linkPort))
+            if (atsList.currentATSData.df != null && atsList.currentATSData.df.PortIsBusy(atsList.currentATSData.ggs.userStructArr[1].linkPort))
             {
                 MessageBox.Show("Порт приписки одного из домофонов совпадает с одним из портов приписки ГГС.", "",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -91,6 +91,8 @@ namespace Types
         //
         public static bool operator ==(TPortList pL1, TPortList pL2)
         {
+            if ((object)pL1 == null || (object)pL2 == null)
+                return (object)pL1 == (object)pL2;
             if (pL1.Count == 0 & pL2.Count == 0)
                 return true;
             if (pL1.Count != pL2.Count)
@@ -109,6 +111,8 @@ namespace Types
         //
         public static bool operator !=(TPortList pL1, TPortList pL2)
         {
+            if ((object)pL1 == null || (object)pL2 == null)
+                return (object)pL1 != (object)pL2;
             if (pL1.Count == 0 & pL2.Count == 0)
                 return false;
             if (pL1.Count != pL2.Count)

@@ -312,7 +312,7 @@ namespace WinConf_S
 							default: ListStr[1] = "9"; break;
 						}
 
-						if (tmp_s.Length < 16)
+						if (tmp_s.Length < 16 || i == 19)
 						{
 							ListStr[2] = tmp_s.Substring(1, tmp_s.Length - 1);
 						}
@@ -326,7 +326,7 @@ namespace WinConf_S
 								atsList.currentATSData.groupExtNum.long_num[GrNum, k] = true;
 								tmp_s += atsList.currentATSData.groupExtNum.userExtNumArr[GrNum, k];
 							}
-							while (atsList.currentATSData.groupExtNum.userExtNumArr[GrNum, k].Length >= 16);
+							while (k < 19 && atsList.currentATSData.groupExtNum.userExtNumArr[GrNum, k].Length >= 16);
 
 							ListStr[2] = tmp_s.Substring(1, tmp_s.Length - 1);
 						}
@@ -615,7 +615,7 @@ namespace WinConf_S
 							listView1.Items[start_index].ForeColor = System.Drawing.Color.Red;
 							listView1.Items[start_index].SubItems[1].Text = "";
 							listView1.Items[start_index].SubItems[2].Text = "";
-							tmp_s = tmp_s.Substring(15);
+							tmp_s = tmp_s.Substring(16);
 						}
 					}
 
@@ -690,10 +690,10 @@ namespace WinConf_S
 
 					while (true)
 					{
-						if (tmp_s.Length >= 16)
+						if (tmp_s.Length >= 16 && i < 19)
 						{
 							atsList.currentATSData.groupExtNum.userExtNumArr[GrNum, i] = tmp_s.Substring(0, 16);
-							tmp_s = tmp_s.Substring(15);
+							tmp_s = tmp_s.Substring(16);
 							i++;
 						}
 						else

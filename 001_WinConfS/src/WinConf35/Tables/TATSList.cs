@@ -590,7 +590,7 @@ namespace WinConf_S
 
 			if (File.Exists(options.saveFileName))
 			{
-				string BackupPath = Path.GetFileNameWithoutExtension(options.saveFileName);
+				string BackupPath = Path.Combine(Path.GetDirectoryName(options.saveFileName), Path.GetFileNameWithoutExtension(options.saveFileName));
 				BackupPath += ".bak";
 				if (File.Exists(BackupPath))
 					File.Delete(BackupPath);

@@ -379,7 +379,7 @@ namespace WinConf_S
 
 				maxGGS = (byte)statusArr[19 + stName.Length];
 
-				if (statusArr.Count > 23)
+				if (statusArr.Count > 20 + stName.Length)
 				{
 					maxSTA = (byte)statusArr[20 + stName.Length];
 				}

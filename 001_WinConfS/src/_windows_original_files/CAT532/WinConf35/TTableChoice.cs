@@ -405,7 +405,7 @@ namespace WinConf_S
 			catch(Exception ee)
 			{
 				this.Invoke(bd,new object[]{true});
-				throw ee;
+				MessageBox.Show("threadFuncR - "+ee.Message);
 			}
 		}
 		

@@ -1852,6 +1852,7 @@ namespace WinConf_S
 			t31TrackBar.Value = (int)atsList.currentATSData.defTimeTable.userDefTimeStruct.T31;
 			t32TrackBar.Value = (int)atsList.currentATSData.defTimeTable.userDefTimeStruct.T32;
 			t33TrackBar.Value = (int)atsList.currentATSData.defTimeTable.userDefTimeStruct.T33;
+			t35TrackBar.Value = (int)atsList.currentATSData.defTimeTable.userDefTimeStruct.T35;
 		}
 
 		private void okButton_Click(object sender, System.EventArgs e)
