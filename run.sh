@@ -17,7 +17,7 @@ case "$1" in
     trap 'kill $ats 2>/dev/null; pkill -f "link=/dev/ttyS_ATS" 2>/dev/null' EXIT
     sleep 3
     cd run
-    LD_PRELOAD="$PWD/../stubs/serial/ptyline.so" mono ../001_WinConfS/bin/Debug/net48/WinConf_S.exe
+    LD_PRELOAD="$PWD/../stubs/serial/ptyline.so" mono ../WinConf_S/bin/Debug/net48/WinConf_S.exe
     ;;
   *)
     echo "usage: $0 test|start" >&2; exit 2 ;;
