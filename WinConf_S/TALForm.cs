@@ -114,7 +114,7 @@ namespace WinConf_S {
             this.sl12CheckBox = new System.Windows.Forms.CheckBox();
             this.sl04CheckBox = new System.Windows.Forms.CheckBox();
             this.sl08CheckBox = new System.Windows.Forms.CheckBox();
-            this.sl00СheckBox = new System.Windows.Forms.CheckBox();
+            this.sl00CheckBox = new System.Windows.Forms.CheckBox();
             this.alNameTextBox = new System.Windows.Forms.TextBox();
             this.alNameLabel = new System.Windows.Forms.Label();
             this.alNumLabel = new System.Windows.Forms.Label();
@@ -795,7 +795,7 @@ namespace WinConf_S {
             this.offSLALBox.Controls.Add(this.sl12CheckBox);
             this.offSLALBox.Controls.Add(this.sl04CheckBox);
             this.offSLALBox.Controls.Add(this.sl08CheckBox);
-            this.offSLALBox.Controls.Add(this.sl00СheckBox);
+            this.offSLALBox.Controls.Add(this.sl00CheckBox);
             this.offSLALBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.offSLALBox.Location = new System.Drawing.Point(379, 26);
             this.offSLALBox.Name = "offSLALBox";
@@ -955,15 +955,15 @@ namespace WinConf_S {
             this.sl08CheckBox.ThreeState = true;
             this.sl08CheckBox.CheckedChanged += new System.EventHandler(this.checkBox2_CheckedChanged);
             // 
-            // sl00СheckBox
+            // sl00CheckBox
             // 
-            this.sl00СheckBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.sl00СheckBox.Location = new System.Drawing.Point(40, 15);
-            this.sl00СheckBox.Name = "sl00СheckBox";
-            this.sl00СheckBox.Size = new System.Drawing.Size(37, 16);
-            this.sl00СheckBox.TabIndex = 0;
-            this.sl00СheckBox.Text = "00";
-            this.sl00СheckBox.ThreeState = true;
+            this.sl00CheckBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.sl00CheckBox.Location = new System.Drawing.Point(40, 15);
+            this.sl00CheckBox.Name = "sl00CheckBox";
+            this.sl00CheckBox.Size = new System.Drawing.Size(37, 16);
+            this.sl00CheckBox.TabIndex = 0;
+            this.sl00CheckBox.Text = "00";
+            this.sl00CheckBox.ThreeState = true;
             // 
             // alNameTextBox
             // 
@@ -1130,7 +1130,7 @@ namespace WinConf_S {
         private System.Windows.Forms.CheckBox sl12CheckBox;
         private System.Windows.Forms.CheckBox sl04CheckBox;
         private System.Windows.Forms.CheckBox sl08CheckBox;
-        private System.Windows.Forms.CheckBox sl00СheckBox;
+        private System.Windows.Forms.CheckBox sl00CheckBox;
         private System.Windows.Forms.CheckBox grSL20CheckBox;
         private System.Windows.Forms.CheckBox sl20CheckBox;
 
@@ -1197,10 +1197,10 @@ namespace WinConf_S {
 													      "19" });
 
 
-            if (sl00СheckBox.Enabled = atsList.currentATSData.atsConfig.IsReallySLAppNum(Convert.ToInt32(sl00СheckBox.Text))) {
-                sl00СheckBox.Checked = atsList.currentATSData.al.userStructArr[alNum].slOFFArr[0];
+            if (sl00CheckBox.Enabled = atsList.currentATSData.atsConfig.IsReallySLAppNum(Convert.ToInt32(sl00CheckBox.Text))) {
+                sl00CheckBox.Checked = atsList.currentATSData.al.userStructArr[alNum].slOFFArr[0];
                 if (atsList.currentATSData.al.userStructArr[alNum].switchSLArr[0])
-                    sl00СheckBox.CheckState = CheckState.Indeterminate;
+                    sl00CheckBox.CheckState = CheckState.Indeterminate;
                 grSL00CheckBox.Checked = atsList.currentATSData.group.userGroupStructArr[parentIndex].slOFFArr[0];
             }
             if (sl04CheckBox.Enabled = atsList.currentATSData.atsConfig.IsReallySLAppNum(Convert.ToInt32(sl04CheckBox.Text))) {
@@ -1472,7 +1472,7 @@ namespace WinConf_S {
                     if ((int)atsList.currentATSData.group.userGroupStructArr[parentGroup].groupNavedenStr[i] == (alNum + 1))
                         atsList.currentATSData.group.userGroupStructArr[parentGroup].groupNavedenStr.RemoveRange(i, 1);
 
-            atsList.currentATSData.al.userStructArr[alNum].switchSLArr[0] = sl00СheckBox.CheckState == CheckState.Indeterminate;
+            atsList.currentATSData.al.userStructArr[alNum].switchSLArr[0] = sl00CheckBox.CheckState == CheckState.Indeterminate;
             if (sl04CheckBox.Enabled)
                 atsList.currentATSData.al.userStructArr[alNum].switchSLArr[1] = sl04CheckBox.CheckState == CheckState.Indeterminate;
             if (sl08CheckBox.Enabled)
@@ -1488,7 +1488,7 @@ namespace WinConf_S {
             if (sl32CheckBox.Enabled)
                 atsList.currentATSData.al.userStructArr[alNum].switchSLArr[7] = sl32CheckBox.CheckState == CheckState.Indeterminate;
 
-            atsList.currentATSData.al.userStructArr[alNum].slOFFArr[0] = sl00СheckBox.Checked && !atsList.currentATSData.al.userStructArr[alNum].switchSLArr[0];
+            atsList.currentATSData.al.userStructArr[alNum].slOFFArr[0] = sl00CheckBox.Checked && !atsList.currentATSData.al.userStructArr[alNum].switchSLArr[0];
             if (sl04CheckBox.Enabled)
                 atsList.currentATSData.al.userStructArr[alNum].slOFFArr[1] = sl04CheckBox.Checked && !atsList.currentATSData.al.userStructArr[alNum].switchSLArr[1];
             if (sl08CheckBox.Enabled)

@@ -1,7 +1,7 @@
 namespace WinConf_S
 {
 	/// <summary>
-	/// Summary description for RemoteConst.
+	/// Summary description for TCOMMAND_CONST.
 	/// </summary>
 	public class TCOMMAND_CONST
 	{

@@ -114,7 +114,7 @@ namespace WinConf_S
 		private System.Windows.Forms.MenuItem menuItem12;
 		private System.Windows.Forms.MenuItem menuItem13;
 		private System.Windows.Forms.GroupBox offSLALBox;
-		private System.Windows.Forms.CheckBox sl00СheckBox;
+		private System.Windows.Forms.CheckBox sl00CheckBox;
 		private System.Windows.Forms.CheckBox df2CheckBox;
 		private System.Windows.Forms.CheckBox df1CheckBox;
 		private System.Windows.Forms.ToolTip toolTip1;
@@ -181,7 +181,7 @@ namespace WinConf_S
 			this.sl12CheckBox = new System.Windows.Forms.CheckBox();
 			this.sl04CheckBox = new System.Windows.Forms.CheckBox();
 			this.sl08CheckBox = new System.Windows.Forms.CheckBox();
-			this.sl00СheckBox = new System.Windows.Forms.CheckBox();
+			this.sl00CheckBox = new System.Windows.Forms.CheckBox();
 			this.groupBox3 = new System.Windows.Forms.GroupBox();
 			this.addInterceptListBox = new System.Windows.Forms.ListBox();
 			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
@@ -326,7 +326,7 @@ namespace WinConf_S
 			this.offSLALBox.Controls.Add(this.sl12CheckBox);
 			this.offSLALBox.Controls.Add(this.sl04CheckBox);
 			this.offSLALBox.Controls.Add(this.sl08CheckBox);
-			this.offSLALBox.Controls.Add(this.sl00СheckBox);
+			this.offSLALBox.Controls.Add(this.sl00CheckBox);
 			this.offSLALBox.Location = new System.Drawing.Point(382, 27);
 			this.offSLALBox.Name = "offSLALBox";
 			this.offSLALBox.Size = new System.Drawing.Size(97, 144);
@@ -397,14 +397,14 @@ namespace WinConf_S
 			this.sl08CheckBox.TabIndex = 1;
 			this.sl08CheckBox.Text = "08";
 			// 
-			// sl00СheckBox
+			// sl00CheckBox
 			// 
-			this.sl00СheckBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(204)));
-			this.sl00СheckBox.Location = new System.Drawing.Point(8, 15);
-			this.sl00СheckBox.Name = "sl00СheckBox";
-			this.sl00СheckBox.Size = new System.Drawing.Size(66, 16);
-			this.sl00СheckBox.TabIndex = 0;
-			this.sl00СheckBox.Text = "00";
+			this.sl00CheckBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(204)));
+			this.sl00CheckBox.Location = new System.Drawing.Point(8, 15);
+			this.sl00CheckBox.Name = "sl00CheckBox";
+			this.sl00CheckBox.Size = new System.Drawing.Size(66, 16);
+			this.sl00CheckBox.TabIndex = 0;
+			this.sl00CheckBox.Text = "00";
 			// 
 			// groupBox3
 			// 
@@ -1023,8 +1023,8 @@ namespace WinConf_S
 		private void TGroupForm_Load(object sender, System.EventArgs e)
 		{
 			helpProvider1.HelpNamespace = atsList.options.startDir + "\\" + "WinConf35.chm";
-			TRecoveryFormsParam recFormParamLP01RZ30 = new TRecoveryFormsParam(atsList, this);
-			recFormParamLP01RZ30.LoadParam();
+			TRecoveryFormsParam recoveryParam = new TRecoveryFormsParam(atsList, this);
+			recoveryParam.LoadParam();
 			
 			Text = "Установки группы " + (groupNum + 10).ToString();
 			
@@ -1070,9 +1070,9 @@ namespace WinConf_S
 				nightDirectionsComboBox.Items.Add((i+1).ToString());
 			}
 
-			if ((sl00СheckBox.Enabled = atsList.currentATSData.atsConfig.IsReallySLAppNum(Convert.ToInt32(sl00СheckBox.Text)))) 
+			if ((sl00CheckBox.Enabled = atsList.currentATSData.atsConfig.IsReallySLAppNum(Convert.ToInt32(sl00CheckBox.Text)))) 
 			{
-				sl00СheckBox.Checked = atsList.currentATSData.group.userGroupStructArr[groupNum].slOFFArr[0];
+				sl00CheckBox.Checked = atsList.currentATSData.group.userGroupStructArr[groupNum].slOFFArr[0];
 			}
 
 			if ((sl04CheckBox.Enabled = atsList.currentATSData.atsConfig.IsReallySLAppNum(Convert.ToInt32(sl04CheckBox.Text)))) 
@@ -1214,8 +1214,8 @@ namespace WinConf_S
 
 		private void TGroupForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			TRecoveryFormsParam recFormParamLP01RZ30 = new TRecoveryFormsParam(atsList, this);
-			recFormParamLP01RZ30.SaveParam();
+			TRecoveryFormsParam recoveryParam = new TRecoveryFormsParam(atsList, this);
+			recoveryParam.SaveParam();
 			
 		}
 
@@ -1267,7 +1267,7 @@ namespace WinConf_S
 					atsList.currentATSData.group.userGroupStructArr[groupNum].additionalIntercept.Add(addInterceptListBox.Items[i].ToString());
 				}
 			}
-			atsList.currentATSData.group.userGroupStructArr[groupNum].slOFFArr[0] = sl00СheckBox.Checked;
+			atsList.currentATSData.group.userGroupStructArr[groupNum].slOFFArr[0] = sl00CheckBox.Checked;
 			if (atsList.currentATSData.atsConfig.slQuantity > 1)
 			{
 				atsList.currentATSData.group.userGroupStructArr[groupNum].slOFFArr[1] = sl04CheckBox.Checked;

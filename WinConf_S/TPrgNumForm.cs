@@ -7,7 +7,7 @@ using System.IO;
 namespace WinConf_S
 {
 	/// <summary>
-	/// Summary description for V500PrgNumForm.
+	/// Summary description for TPrgNumForm.
 	/// </summary>
 	public class TPrgNumForm : System.Windows.Forms.Form
 	{
