@@ -355,7 +355,7 @@ namespace WinConf_S
 				// Версия программы
 				byte stepNum = (byte)statusArr[5];   // Этот байт не используется на данный момент
 				uint tmpVer1 = (uint)((((byte)statusArr[6])&15));
-				uint tmpVer2 = (uint)(byte)statusArr[7];
+				uint tmpVer2 = (byte)statusArr[7];
 				tmpVer2 <<= 4;
 				uint tmpVer3 = (uint)(((byte)statusArr[6])>>4);
 				tmpVer2 |= tmpVer3;
@@ -3118,29 +3118,29 @@ namespace WinConf_S
 					j = 10;
 					for (k = 0; k < userGroupStructArr[i].groupNavedenStr.Count; k++)							
 					{
-						groupArr[i,(int)j] = Convert.ToByte((int)userGroupStructArr[i].groupNavedenStr[k]);
+						groupArr[i,j] = Convert.ToByte((int)userGroupStructArr[i].groupNavedenStr[k]);
 						j+=1;
 					}
 					if (userGroupStructArr[i].groupNavedenStr.Count < 5)
 					{
-						groupArr[i,(int)j] = 0;
+						groupArr[i,j] = 0;
 						j+=1;
 					}
 
 					for (k = 0; k < userGroupStructArr[i].additionalIntercept.Count; k++)							
 					{
-						groupArr[i,(int)j] = Convert.ToByte((Convert.ToInt32((string)userGroupStructArr[i].additionalIntercept[k])-9));
+						groupArr[i,j] = Convert.ToByte((Convert.ToInt32((string)userGroupStructArr[i].additionalIntercept[k])-9));
 						j+=1;
 					}
 					if (userGroupStructArr[i].additionalIntercept.Count < 5)
 					{
-						groupArr[i,(int)j] = 0;
+						groupArr[i,j] = 0;
 						j+=1;
 					}
 
-					groupArr[i,(int)j] = Convert.ToByte(userGroupStructArr[i].localeGroupNavedenTable.day);
+					groupArr[i,j] = Convert.ToByte(userGroupStructArr[i].localeGroupNavedenTable.day);
 					j+=1;
-					groupArr[i,(int)j] = Convert.ToByte(userGroupStructArr[i].localeGroupNavedenTable.night);
+					groupArr[i,j] = Convert.ToByte(userGroupStructArr[i].localeGroupNavedenTable.night);
 					j+=1;
 
 					if (userGroupStructArr[i].sect1White_ON)
@@ -3615,7 +3615,7 @@ namespace WinConf_S
 				{
 
 					DeshiferToATS(i);
-					commandArr[1] = (byte) i;
+					commandArr[1] = i;
 					WriteTable(commandArr);
 				}
 			}
@@ -3769,7 +3769,7 @@ namespace WinConf_S
 				for (byte i = 0; i < this.status.maxGGS; i++)
 				{
 					this.DeshiferToATS(i);
-					commandArr[1] = (byte) i;
+					commandArr[1] = i;
 					this.WriteTable (commandArr);
 				}
 			}
@@ -5215,7 +5215,7 @@ namespace WinConf_S
 			timerCount = atsTime;
 
 			mDate = Convert.ToUInt16(atsTime / 86400);
-			mTime = Convert.ToUInt16((long)(tmpTime.ti_hour * 3600 + tmpTime.ti_min * 60 + tmpTime.ti_sec) / status.timeDiskret);  
+			mTime = Convert.ToUInt16((tmpTime.ti_hour * 3600 + tmpTime.ti_min * 60 + tmpTime.ti_sec) / status.timeDiskret);  
 
 			byte MSB, LSB;
  
@@ -5245,7 +5245,7 @@ namespace WinConf_S
 				byte sum = 0;
 
 				timeArr[0] = TCOMMAND_CONST.SET_CALENDAR_TIME;
-				timeArr[1] = (byte)4; // длина пакета
+				timeArr[1] = 4; // длина пакета
 				timeArr[2] = (byte)(mDay ^ status.mask);
 				timeArr[3] = (byte)(mMonth ^ status.mask);
 				timeArr[4] = (byte)(mSec ^ status.mask);
@@ -5320,7 +5320,7 @@ namespace WinConf_S
 			// определяем кол-во таблиц наведения
 			if (tC.directions) 
 			{ 
-				result += (int)this.status.DirectionsTableQuantity ; 
+				result += this.status.DirectionsTableQuantity ; 
 			}
 
 			// определяем общесистемные установки
@@ -5332,13 +5332,13 @@ namespace WinConf_S
 			// определяем новые домофоноые установки
 			if (tC.df) 
 			{
-				result += (int)this.status.maxDf;
+				result += this.status.maxDf;
 			}
 
 			// определяем установки ГГС
 			if (tC.ggs) 
 			{
-				result += (int)this.status.maxGGS;
+				result += this.status.maxGGS;
 			}
 
 			// определяем переадресации

@@ -312,7 +312,7 @@ namespace WinConf_S
             {
                 //  Узел не найден.
 
-                rslt = (String)null;
+                rslt = null;
                 return (rslt);              //  return(result)
             }
         }
@@ -378,7 +378,7 @@ namespace WinConf_S
             {
                 for (i = 0; i < list_.Count; i++)
                 {
-                    file.WriteLine((String)list_[i]);
+                    file.WriteLine(list_[i]);
                 }
             }
             finally

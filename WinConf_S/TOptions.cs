@@ -4,7 +4,7 @@ using System.IO;
 namespace WinConf_S
 {
 	/// <summary>
-	/// Summary description for Options.
+	/// Summary description for TOptions.
 	/// </summary>
 	public class TOptions
 	{
@@ -91,7 +91,7 @@ namespace WinConf_S
                {
                   if (s.Substring(0,11)=="TypeSTA240=")
                   {
-                     TypeSTA240=s[11]-(int) '0';
+                     TypeSTA240=s[11]-'0';
                      bItemTypeSTA240=true;
                      continue;
                   }
@@ -101,7 +101,7 @@ namespace WinConf_S
                {
                   if (s.Substring(0,11)=="TypeSTA242=")
                   {
-                     TypeSTA242=s[11]-(int) '0';
+                     TypeSTA242=s[11]-'0';
                      bItemTypeSTA242=true;
                      continue;
                   }

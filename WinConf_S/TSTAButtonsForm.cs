@@ -488,7 +488,7 @@ namespace WinConf_S {
 					String labelName = "lineNum"+i.ToString();		
 					Label lbl = (Label)GetButton(p, labelName,typeof(Label));
 					lbl.Text = (i*rows+1).ToString("D2");
-					lbl.Visible = i<(int)staButtonsNum/rows;
+					lbl.Visible = i<staButtonsNum/rows;
 					lbl.Top = i*21+3;
 					lbl.Left = 2;
 				}
