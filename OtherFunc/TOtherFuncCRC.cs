@@ -19,7 +19,7 @@ namespace OtherFunc
                 for (int bit = 0; bit < 8; bit++)
                 {
                     if ((crc & 0x8000) != 0)
-                        crc = (ushort)((crc << 1) ^ 0x1021);
+                        crc = (ushort)((crc << 1) ^ TCONST.CRC16_CONSTANT);
                     else
                         crc = (ushort)(crc << 1);
                 }

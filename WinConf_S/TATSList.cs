@@ -864,7 +864,7 @@ namespace WinConf_S
 		public int ReadFile(TTableChoice tC)
 		{
 			int retVal = -1;
-			int tempVar = 0;
+			int statusLen = 0;
 			try
 			{
 				if (File.Exists(options.openFileName))
@@ -877,13 +877,13 @@ namespace WinConf_S
 					try
 					{
 						// определение размера массива байт статуса АТС
-						tempVar = fS.ReadByte();
+						statusLen = fS.ReadByte();
 						fS.Seek(1, SeekOrigin.Begin);
 						// считывание массива байт статуса АТС
 						// инициализация ArrayList состояния АТС
 						currentATSData.status.statusArr = new ArrayList();
-						byte[] arr = new byte[tempVar];
-						fS.Read(arr, 0, tempVar);
+						byte[] arr = new byte[statusLen];
+						fS.Read(arr, 0, statusLen);
 						currentATSData.status.statusArr.AddRange(arr);
 						currentATSData.status.DeshiferATSArr(true);
 
@@ -913,7 +913,7 @@ namespace WinConf_S
 						{
 							currentATSData.comment = "";
 						}
-						int cnt = tempVar + 1 + len + 1 + len2 + 1 + len3 + 1;
+						int cnt = statusLen + 1 + len + 1 + len2 + 1 + len3 + 1;
                         if (tC.al)
                         {
                             tempArr = new byte[19];
