@@ -1199,7 +1199,7 @@ namespace WinConf_S
 		}
 		#endregion
 
-		#region Класс таблицы dedefault таймингов
+		#region Класс таблицы default таймингов
 		public class TDefTimeTable : TAbstractATSTable
 		{
 			public TDefTime userDefTimeStruct;
@@ -1883,11 +1883,11 @@ namespace WinConf_S
 			
 				public TUserStruct Clone()
 				{
-					TUserStruct tmping;
-					tmping = (TUserStruct) MemberwiseClone();
-					tmping.slOFFArr = (bool[])slOFFArr.Clone();
-					tmping.switchSLArr = (bool[])switchSLArr.Clone();
-					return tmping;
+					TUserStruct tmp;
+					tmp = (TUserStruct) MemberwiseClone();
+					tmp.slOFFArr = (bool[])slOFFArr.Clone();
+					tmp.switchSLArr = (bool[])switchSLArr.Clone();
+					return tmp;
 				}
 			}
 

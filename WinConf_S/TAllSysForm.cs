@@ -25,7 +25,7 @@ namespace WinConf_S
 		private TextBox nightTimeTextBox;
 		private Label label1;
 		private Label label2;
-		private CheckBox mnTo00heckBox;
+		private CheckBox mnTo00CheckBox;
 		private ToolTip toolTip1;
 		private HelpProvider helpProvider1;
 		private IContainer components;
@@ -53,7 +53,7 @@ namespace WinConf_S
 			cancelButton = new Button();
 			panel2 = new Panel();
 			panel3 = new Panel();
-			mnTo00heckBox = new CheckBox();
+			mnTo00CheckBox = new CheckBox();
 			label2 = new Label();
 			label1 = new Label();
 			nightTimeTextBox = new TextBox();
@@ -108,7 +108,7 @@ namespace WinConf_S
 			// panel3
 			panel3.AutoScroll = true;
 			panel3.BorderStyle = BorderStyle.Fixed3D;
-			panel3.Controls.Add(mnTo00heckBox);
+			panel3.Controls.Add(mnTo00CheckBox);
 			panel3.Controls.Add(label2);
 			panel3.Controls.Add(label1);
 			panel3.Controls.Add(nightTimeTextBox);
@@ -125,13 +125,13 @@ namespace WinConf_S
 			panel3.Name = "panel3";
 			panel3.Size = new Size(507, 194);
 			panel3.TabIndex = 0;
-			// mnTo00heckBox
-			mnTo00heckBox.Location = new Point(6, 129);
-			mnTo00heckBox.Name = "mnTo00heckBox";
-			mnTo00heckBox.Size = new Size(495, 16);
-			mnTo00heckBox.TabIndex = 16;
-			mnTo00heckBox.Text = "Цифры МГ и МН - 0 и 00 соотв. ";
-			toolTip1.SetToolTip(mnTo00heckBox, "Если не установлена эта опция, то работает старая схема обработки межгорода и международа - 8 и 10. Цифра МГ выставляется в уст. СЛ.");
+			// mnTo00CheckBox
+			mnTo00CheckBox.Location = new Point(6, 129);
+			mnTo00CheckBox.Name = "mnTo00CheckBox";
+			mnTo00CheckBox.Size = new Size(495, 16);
+			mnTo00CheckBox.TabIndex = 16;
+			mnTo00CheckBox.Text = "Цифры МГ и МН - 0 и 00 соотв. ";
+			toolTip1.SetToolTip(mnTo00CheckBox, "Если не установлена эта опция, то работает старая схема обработки межгорода и международа - 8 и 10. Цифра МГ выставляется в уст. СЛ.");
 			// label2
 			label2.Location = new Point(208, 160);
 			label2.Name = "label2";
@@ -307,7 +307,7 @@ namespace WinConf_S
 			atsList.currentATSData.allSys.offPrgMainSposob = prgTAMainMethodOFFCheckBox.Checked;
 			atsList.currentATSData.allSys.onRemovOldTar = oldTarRecEraseONCheckBox.Checked;
 			atsList.currentATSData.allSys.globOnSignalForDISA = globDISASignalToSLONCheckBox.Checked;
-			atsList.currentATSData.allSys.mnTo00 = mnTo00heckBox.Checked;
+			atsList.currentATSData.allSys.mnTo00 = mnTo00CheckBox.Checked;
 			atsList.currentATSData.allSys.SetTimeStrings(dayTimeTextBox.Text, nightTimeTextBox.Text);
 			Close();
 		}
@@ -361,7 +361,7 @@ namespace WinConf_S
 			prgTAMainMethodOFFCheckBox.Checked = atsList.currentATSData.allSys.offPrgMainSposob;
 			oldTarRecEraseONCheckBox.Checked = atsList.currentATSData.allSys.onRemovOldTar;
 			globDISASignalToSLONCheckBox.Checked = atsList.currentATSData.allSys.globOnSignalForDISA;
-			mnTo00heckBox.Checked = atsList.currentATSData.allSys.mnTo00;
+			mnTo00CheckBox.Checked = atsList.currentATSData.allSys.mnTo00;
 			dayTimeTextBox.Text = atsList.currentATSData.allSys.GetTimeString(DayNightTime.day);
 			nightTimeTextBox.Text = atsList.currentATSData.allSys.GetTimeString(DayNightTime.night);
 		}
