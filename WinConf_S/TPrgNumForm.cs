@@ -199,14 +199,13 @@ namespace WinConf_S
 
 		private void listView1_DoubleClick(object sender, System.EventArgs e)
 		{
-			int width=listView1.Height;
 			listView1.TopItem.GetBounds(ItemBoundsPortion.Entire);
 			if (listView1.SelectedItems.Count==1)
 			{
 				tDigitalTextBox1.Width=listView1.Columns[1].Width;
-				int hight=listView1.SelectedItems[0].GetBounds(ItemBoundsPortion.Entire).Top;
+				int top=listView1.SelectedItems[0].GetBounds(ItemBoundsPortion.Entire).Top;
 				tDigitalTextBox1.Location=
-					new Point(listView1.Columns[0].Width+3,hight);
+					new Point(listView1.Columns[0].Width+3,top);
 				tDigitalTextBox1.Text=listView1.SelectedItems[0].SubItems[1].Text;
 				tDigitalTextBox1.Visible=true;
 				tDigitalTextBox1.Show();
@@ -235,7 +234,6 @@ namespace WinConf_S
 
 		private void okButton_Click(object sender, System.EventArgs e)
 		{ 
-			int c=listView1.Items.Count;
 			int appNum;
 			for (int i=0;i<listView1.Items.Count;i++)
 			{
