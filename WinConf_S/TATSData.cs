@@ -4809,11 +4809,11 @@ namespace WinConf_S
 
 				if (Convert.ToInt32(tmpStr1[0],10) > 30 || (Convert.ToInt32(tmpStr1[0],10) == 30 && Convert.ToInt32(tmpStr1[1],10) >= 8))
 				{
-					lenArr = 120;
+					lenArr = TCONST35.STA_ARR_LENGTH_MP;
 				}
 				else
 				{
-					lenArr = 96;
+					lenArr = TCONST35.OLD_STA_ARR_LENGTH_MP;
 				}
 
 				byte[] commandArr = new byte[2];
@@ -4864,11 +4864,11 @@ namespace WinConf_S
 
 				if (Convert.ToInt32(tmpStr1[0],10) > 30 || (Convert.ToInt32(tmpStr1[0],10) == 30 && Convert.ToInt32(tmpStr1[1],10) >= 8))
 				{
-					lenArr = 120;
+					lenArr = TCONST35.STA_ARR_LENGTH_MP;
 				}
 				else
 				{
-					lenArr = 96;
+					lenArr = TCONST35.OLD_STA_ARR_LENGTH_MP;
 				}
 				
 				this.userArray = new string[2,60];
@@ -4889,7 +4889,7 @@ namespace WinConf_S
 						}
 						catch (IndexOutOfRangeException e)
 						{
-							if (j==96)
+							if (j==TCONST35.OLD_STA_ARR_LENGTH_MP)
 							{
 								break;
 							}
@@ -4976,11 +4976,11 @@ namespace WinConf_S
 
 				if (Convert.ToInt32(tmpStr1[0],10) > 30 || (Convert.ToInt32(tmpStr1[0],10) == 30 && Convert.ToInt32(tmpStr1[1],10) >= 8))
 				{
-					lenArr = 120;
+					lenArr = TCONST35.STA_ARR_LENGTH_MP;
 				}
 				else
 				{
-					lenArr = 96;
+					lenArr = TCONST35.OLD_STA_ARR_LENGTH_MP;
 				}
 
 				if (link240To242)
@@ -5050,8 +5050,8 @@ namespace WinConf_S
 			public void ClearATS()
 			{
 				this.atsArray = new TATSStructArr[2];
-				this.atsArray[0].atsSTAArr = new byte[120];
-				this.atsArray[1].atsSTAArr = new byte[120];
+				this.atsArray[0].atsSTAArr = new byte[TCONST35.STA_ARR_LENGTH_MP];
+				this.atsArray[1].atsSTAArr = new byte[TCONST35.STA_ARR_LENGTH_MP];
 				
 				this.DeshiferATSArr();
 			}

@@ -227,7 +227,7 @@ namespace WinConf_S
 
 		private void TAllSysForm_Load(object sender, EventArgs e)
 		{
-			helpProvider1.HelpNamespace = atsList.options.startDir + "\\WinConf35.chm";
+			helpProvider1.HelpNamespace = atsList.options.startDir + "\\" + TCONST35.HELP_FILE_NAME;
 			helpProvider1.SetHelpNavigator(this, HelpNavigator.Topic);
 			helpProvider1.SetHelpKeyword(this, "all_sys.htm");
 			TRecoveryFormsParam recoveryParam = new TRecoveryFormsParam(atsList, this);

@@ -331,7 +331,7 @@ namespace WinConf_S
 
         private void TGGSForm_Load(object sender, System.EventArgs e)
         {
-            this.helpProvider1.HelpNamespace = atsList.options.startDir + "\\WinConf35.chm";
+            this.helpProvider1.HelpNamespace = atsList.options.startDir + "\\" + TCONST35.HELP_FILE_NAME;
             this.helpProvider1.SetHelpNavigator(this, HelpNavigator.Topic);
             this.helpProvider1.SetHelpKeyword(this, "external_devices.htm");
 

@@ -1022,7 +1022,7 @@ namespace WinConf_S
 
 		private void TGroupForm_Load(object sender, System.EventArgs e)
 		{
-			helpProvider1.HelpNamespace = atsList.options.startDir + "\\" + "WinConf35.chm";
+			helpProvider1.HelpNamespace = atsList.options.startDir + "\\" + TCONST35.HELP_FILE_NAME;
 			TRecoveryFormsParam recoveryParam = new TRecoveryFormsParam(atsList, this);
 			recoveryParam.LoadParam();
 			

@@ -411,7 +411,7 @@ namespace WinConf_S
 
         private void TOptionsForm_Load(object sender, EventArgs e)
         {
-            helpProvider1.HelpNamespace = atsList.options.startDir + "\\WinConf35.chm";
+            helpProvider1.HelpNamespace = atsList.options.startDir + "\\" + TCONST35.HELP_FILE_NAME;
             helpProvider1.SetHelpNavigator(this, HelpNavigator.Topic);
             helpProvider1.SetHelpKeyword(this, "options.htm");
 

@@ -216,7 +216,7 @@ namespace WinConf_S
 
 		private void TPrgNumForm_Load(object sender, System.EventArgs e)
 		{
-			helpProvider1.HelpNamespace = atsList.options.startDir+"\\WinConf35.chm";
+			helpProvider1.HelpNamespace = atsList.options.startDir+"\\" + TCONST35.HELP_FILE_NAME;
         helpProvider1.SetHelpNavigator(this, HelpNavigator.Topic);
         helpProvider1.SetHelpKeyword(this, "prgnum.htm");
 			TRecoveryFormsParam rp=new TRecoveryFormsParam(atsList,this);

@@ -1645,7 +1645,7 @@ namespace WinConf_S
 			t33TrackBar.Value =  Convert.ToUInt16(atsList.currentATSData.timeTable.userTimeStruct.t33/atsList.currentATSData.defTimeTable.userDefTimeStruct.T33Step);
 			t35TextBox.Text = Convert.ToString(atsList.currentATSData.timeTable.userTimeStruct.t35);
 			t35TrackBar.Value =  Convert.ToUInt16(atsList.currentATSData.timeTable.userTimeStruct.t35/atsList.currentATSData.defTimeTable.userDefTimeStruct.T35Step);
-			helpProvider1.HelpNamespace=atsList.options.startDir+"\\WinConf35.chm";
+			helpProvider1.HelpNamespace=atsList.options.startDir+"\\" + TCONST35.HELP_FILE_NAME;
 			helpProvider1.SetHelpNavigator(this, HelpNavigator.Topic);
 			helpProvider1.SetHelpKeyword(this, "preamble.htm");
 			
