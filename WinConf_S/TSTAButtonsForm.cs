@@ -296,8 +296,8 @@ namespace WinConf_S {
 			CreateNumLines(ref Buttons240Panel);
 			CreateNumLines(ref Buttons242Panel);
 
-			String canvs240=atsList.currentATSData.staButtons.ver;
-			string[] strArray240=canvs240.Split(new char[]{','});
+			String ver240=atsList.currentATSData.staButtons.ver;
+			string[] strArray240=ver240.Split(new char[]{','});
 
 			int index;
 			if(((Convert.ToInt32(strArray240[0],10)>30)||((Convert.ToInt32(strArray240[0],10)==30)&&

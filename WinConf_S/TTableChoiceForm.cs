@@ -475,7 +475,6 @@ namespace WinConf_S
 					this.Close();
 					return;
 				}
-				ThreadState ss = atsListThread.ThreadState;
 				atsListThread.Abort();
 				this.Close();
 			}
